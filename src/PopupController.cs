@@ -201,7 +201,7 @@ namespace Assets._Scripts.Popup
 
 		public void HideLoadingPopup()
 		{
-			if (!(_currentPopup == null) && _currentPopup == LoadingPopup)
+			if (!(_currentPopup == null) && _currentPopup.name.Equals(LoadingPopup.name + "(Clone)"))
 			{
 				HidePopup();
 			}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Assets._Scripts.Control
+{
+	public class GeneralController : MonoBehaviour
+	{
+		public ApplicationController Application;
+
+		public InAppPurchaseController InAppPurchase;
+	}
+}

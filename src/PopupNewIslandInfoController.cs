@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Assets._Scripts.Popup
+{
+	public class PopupNewIslandInfoController : MonoBehaviour
+	{
+	}
+}
