@@ -23,8 +23,6 @@ namespace Example
 
 		public GameController GameController;
 
-		public GameObject PopupCrossPromo;
-
 		public GameScene()
 		{
 			Engine.Reset();
@@ -43,11 +41,10 @@ namespace Example
 			PopupController = new GameObject("PopupController").AddComponent<PopupController>();
 			PopupController.CanvasObject = canvas;
 			PopupController.LoadingPopup = Engine.Prefab("PopupLoading");
-			PopupCrossPromo = Popup(typeof(PopupCrossPromoController));
-			Set(PopupController, "_popupCrossPromo", PopupCrossPromo);
 			foreach (KeyValuePair<string, Type> popup in new Dictionary<string, Type>
 			{
 				{ "_popupFail", typeof(PopupLevelFailController) },
+				{ "_popupCrossPromo", typeof(PopupCrossPromoController) },
 				{ "_popupWin", typeof(PopupLevelCompleteController) },
 				{ "_popupPause", typeof(PopupPauseController) },
 				{ "_popupRevive", typeof(PopupReviveController) },

@@ -472,6 +472,9 @@ namespace Assets._Scripts.Popup
 			{
 				Debug.Log("====> MenuController.Start===没找到GetUserInfoRemove");
 			}
+			PopupCrossPromoController component = ShowPopup(_popupCrossPromo, AnimationType.UpDown).GetComponent<PopupCrossPromoController>();
+			component.ButtonClosePressedAction = PopupCrossPromoButtonClosePressedListener;
+			component.ButtonPlayPressedAction = PopupCrossPromoButtonPlayPressedListener;
 		}
 
 		private void PopupCrossPromoButtonClosePressedListener()

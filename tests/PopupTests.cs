@@ -131,17 +131,16 @@ public class PopupTests : GameScene
 	}
 
 	[Fact]
-	public void CrossPromoClosesOnItsButtonAndOnTheBackKey()
+	public void CrossPromoShowsAtTheTwentiethDeathAndClosesToLevelFailed()
 	{
-		int closed = 0;
-		Action show = () => PopupController.ShowPopup(PopupCrossPromo, PopupController.AnimationType.UpDown).GetComponent<PopupCrossPromoController>().ButtonClosePressedAction = () => closed++;
-		show();
-		Press<PopupCrossPromoController>(p => p.ButtonClosePressedListener());
-		show();
-		Engine.Play(0.2f);
+		UserData.SetLastPlayedLevelId(0, 2);
+		UserData.DieCount = 20;
+		GameController.ShowPopupRevive();
+		Press<PopupReviveController>(p => p.CloseButtonPressedListener());
+		AssertShown("PopupCrossPromo(Clone) ");
 		Engine.PressKey(KeyCode.Escape);
 		Engine.Play(0.2f);
-		Assert.Equal(2, closed);
+		AssertShown("PopupLevelFail(Clone) 0% 1");
 	}
 
 	[Fact]
