@@ -288,8 +288,7 @@ namespace Assets._Scripts.Popup
 
 		public void ShowPopupLevelFailed(int distance, int attemptCount)
 		{
-			GameObject popupFail = _popupFail;
-			PopupLevelFailController component = ShowPopup(popupFail, AnimationType.UpDown).GetComponent<PopupLevelFailController>();
+			PopupLevelFailController component = ShowPopup(_popupFail, AnimationType.UpDown).GetComponent<PopupLevelFailController>();
 			component.SetData(distance, attemptCount);
 			component.CloseButtonPressedAction = PopupLevelFailedButtonClosePressedListener;
 			component.RestartButtonPressedAction = PopupLevelFailedButtonRestartPressedListener;
@@ -307,8 +306,7 @@ namespace Assets._Scripts.Popup
 
 		public void ShowPopupLevelWin(int levelAttemptCount)
 		{
-			GameObject popupWin = _popupWin;
-			PopupLevelCompleteController component = ShowPopup(popupWin, AnimationType.None).GetComponent<PopupLevelCompleteController>();
+			PopupLevelCompleteController component = ShowPopup(_popupWin, AnimationType.None).GetComponent<PopupLevelCompleteController>();
 			component.SetData(levelAttemptCount);
 			component.CloseButtonPressedAction = PopupLevelWinButtonClosePressedListener;
 			component.NextLevelButtonPressedAction = PopupLevelWinButtonNextPressedListener;
@@ -661,7 +659,7 @@ namespace Assets._Scripts.Popup
 
 		public void ShowPopupInfoNewIsland()
 		{
-			PopupNewIslandInfoController component = ShowPopup(_popupInfoNewIsland, AnimationType.UpDown).GetComponent<PopupNewIslandInfoController>();
+			ShowPopup(_popupInfoNewIsland, AnimationType.UpDown);
 		}
 
 		public void EvlalioPurchaseProduct(string re)
