@@ -154,11 +154,11 @@ namespace Assets._Scripts.Popup
 				_currentPopup.GetComponent<RectTransform>().DOAnchorPosY(0f, 0.1f).SetEase(Ease.OutSine);
 				break;
 			case AnimationType.DownUp:
-				_currentPopup.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 0f - _canvasRect.height);
+				_currentPopup.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -_canvasRect.height);
 				_currentPopup.GetComponent<RectTransform>().DOAnchorPosY(0f, 0.1f).SetEase(Ease.OutSine);
 				break;
 			case AnimationType.LeftRight:
-				_currentPopup.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f - _canvasRect.width, 0f);
+				_currentPopup.GetComponent<RectTransform>().anchoredPosition = new Vector2(-_canvasRect.width, 0f);
 				_currentPopup.GetComponent<RectTransform>().DOAnchorPosX(0f, 0.1f).SetEase(Ease.OutSine);
 				break;
 			case AnimationType.RightLeft:
@@ -190,18 +190,18 @@ namespace Assets._Scripts.Popup
 
 		public void HideSecondaryPopup(UnityAction action = null)
 		{
-			if (!(_secondaryPopup == null))
+			if (_secondaryPopup != null)
 			{
 				_hidingSecondaryPopup = _secondaryPopup;
 				_hideSecondaryAction = action;
-				_hidingSecondaryPopup.GetComponent<RectTransform>().DOAnchorPosY(0f - _canvasRect.height, 0.1f).SetEase(Ease.InSine)
+				_hidingSecondaryPopup.GetComponent<RectTransform>().DOAnchorPosY(-_canvasRect.height, 0.1f).SetEase(Ease.InSine)
 					.OnComplete(RemoveSecondaryPopup);
 			}
 		}
 
 		public void HideLoadingPopup()
 		{
-			if (!(_currentPopup == null) && _currentPopup.name.Equals(LoadingPopup.name + "(Clone)"))
+			if (_currentPopup != null && _currentPopup.name.Equals(LoadingPopup.name + "(Clone)"))
 			{
 				HidePopup();
 			}
@@ -209,14 +209,14 @@ namespace Assets._Scripts.Popup
 
 		public void HidePopup(UnityAction action = null)
 		{
-			if (!(_currentPopup == null))
+			if (_currentPopup != null)
 			{
 				_hidingPopup = _currentPopup;
 				_hideAction = action;
 				switch (_currentType)
 				{
 				case AnimationType.UpDown:
-					_hidingPopup.GetComponent<RectTransform>().DOAnchorPosY(0f - _canvasRect.height, 0.1f).SetEase(Ease.InSine)
+					_hidingPopup.GetComponent<RectTransform>().DOAnchorPosY(-_canvasRect.height, 0.1f).SetEase(Ease.InSine)
 						.OnComplete(RemoveCurrentPopup);
 					break;
 				case AnimationType.DownUp:
@@ -228,7 +228,7 @@ namespace Assets._Scripts.Popup
 						.OnComplete(RemoveCurrentPopup);
 					break;
 				case AnimationType.RightLeft:
-					_hidingPopup.GetComponent<RectTransform>().DOAnchorPosX(0f - _canvasRect.width, 0.1f).SetEase(Ease.InSine)
+					_hidingPopup.GetComponent<RectTransform>().DOAnchorPosX(-_canvasRect.width, 0.1f).SetEase(Ease.InSine)
 						.OnComplete(RemoveCurrentPopup);
 					break;
 				case AnimationType.None:
@@ -415,7 +415,7 @@ namespace Assets._Scripts.Popup
 		private void RemoveRevivePopupButtonsListeners()
 		{
 			PopupReviveController popupReviveController = UnityEngine.Object.FindObjectOfType<PopupReviveController>();
-			if (!(null == popupReviveController))
+			if (null != popupReviveController)
 			{
 				popupReviveController.TimeOverAction -= PopupReviveTimeOverListiner;
 				popupReviveController.ButtonWatchVideoPressedAction -= PopupReviveButtonContinuePressedListiner;
